@@ -8,7 +8,7 @@ using Xunit;
 static class Game {
 
 	public static string New(string prefs = "") {
-		PlayerPrefs.path = Path.GetTempFileName();
+		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "table-game-prefs.txt");
 		File.WriteAllText(PlayerPrefs.path, prefs);
 		return Restart();
 	}
