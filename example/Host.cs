@@ -29,8 +29,10 @@ public static class Host {
 
 	public static string Do(string line) {		// one command, frames until still, the screen
 		string[] w = line.Trim().Split(' ');
-		float x = w.Length > 1 ? float.Parse(w[1], CultureInfo.InvariantCulture) : 0;
-		float y = w.Length > 2 ? float.Parse(w[2], CultureInfo.InvariantCulture) : 0;
+		float x = 0, y = 0;
+		if((w.Length > 1 && !float.TryParse(w[1], NumberStyles.Float, CultureInfo.InvariantCulture, out x))
+			|| (w.Length > 2 && !float.TryParse(w[2], NumberStyles.Float, CultureInfo.InvariantCulture, out y)))
+			return line.Trim() + ": not a number\n" + Show();
 		GameObject ball = GameObject.Find("Ball");
 		switch(w[0]) {
 			case "back":

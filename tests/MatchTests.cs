@@ -79,6 +79,8 @@ public class MatchTests {
 	[Fact]
 	public void A_timed_match_ends_after_its_minutes() {
 		QuickMatch();
+		Assert.StartsWith("wait 1,5: not a number\nMatch", Game.Do("wait 1,5"));	// not 15 seconds
+		Assert.StartsWith("press -10  0: not a number", Game.Do("press -10  0"));	// no crash
 		Assert.StartsWith("Match", Game.Do("wait 59"));
 		string screen = Game.Do("wait 2");
 		Assert.StartsWith("MenuMain\n", screen);
