@@ -105,13 +105,13 @@ public class ButtonHandler : MonoBehaviour
     
     if (Vars.numberOfPlayers == 1)
     {
-      (GameObject.Find("StarsAway").transform.GetComponent<SpriteRenderer>() as Renderer).enabled = true;
+      GameObject.Find("StarsAway").transform.GetComponent<SpriteRenderer>().enabled = true;
       GameObject.Find("TextPlayerAway").transform.GetComponent<TextMesh>().text = "CPU";
       GameObject.Find("StarsAway").transform.GetComponent<SpriteRenderer>().sprite = menuHandler.stars[careerManager.nationData[Vars.teamIDs[1]].skill - 1];
     }
     else
     {
-      (GameObject.Find("StarsAway").transform.GetComponent<SpriteRenderer>() as Renderer).enabled = false;
+      GameObject.Find("StarsAway").transform.GetComponent<SpriteRenderer>().enabled = false;
       GameObject.Find("TextPlayerAway").transform.GetComponent<TextMesh>().text = "Player 2";
     }
     
@@ -133,14 +133,14 @@ public class ButtonHandler : MonoBehaviour
     
     if (PlayerPrefs.GetInt("SavedGame") == 0)
     {
-      (GameObject.Find("ButtonContinueCareer").GetComponent<SpriteRenderer>() as Renderer).enabled = false;
-      (GameObject.Find("ButtonContinueCareer").GetComponent<BoxCollider2D>() as Collider2D).enabled = false;
+      GameObject.Find("ButtonContinueCareer").GetComponent<SpriteRenderer>().enabled = false;
+      GameObject.Find("ButtonContinueCareer").GetComponent<BoxCollider2D>().enabled = false;
       GameObject.Find("ButtonContinueCareer").transform.FindChild("Text").gameObject.SetActive(false);
     }
     else
     {
-      (GameObject.Find("ButtonContinueCareer").GetComponent<SpriteRenderer>() as Renderer).enabled = true;
-      (GameObject.Find("ButtonContinueCareer").GetComponent<BoxCollider2D>() as Collider2D).enabled = true;
+      GameObject.Find("ButtonContinueCareer").GetComponent<SpriteRenderer>().enabled = true;
+      GameObject.Find("ButtonContinueCareer").GetComponent<BoxCollider2D>().enabled = true;
       GameObject.Find("ButtonContinueCareer").transform.FindChild("Text").gameObject.SetActive(true);
     }
 
@@ -369,24 +369,24 @@ public class ButtonHandler : MonoBehaviour
   void setTableNode(int tableID, string name, int a, int w, int d, int l, int gf, int ga, int p, int id)
   {
     Transform t = GameObject.Find("TableNode" + (tableID + 1)).transform;
-    ((t.FindChild("TopNodeTeam")) as Transform).GetComponent<TextMesh>().text = name;
-    ((t.FindChild("TopNodeA")) as Transform).GetComponent<TextMesh>().text = "" + a;
-    ((t.FindChild("TopNodeW")) as Transform).GetComponent<TextMesh>().text = "" + w;
-    ((t.FindChild("TopNodeD")) as Transform).GetComponent<TextMesh>().text = "" + d;
-    ((t.FindChild("TopNodeL")) as Transform).GetComponent<TextMesh>().text = "" + l;
-    ((t.FindChild("TopNodeGF")) as Transform).GetComponent<TextMesh>().text = "" + gf;
-    ((t.FindChild("TopNodeGA")) as Transform).GetComponent<TextMesh>().text = "" + ga;
-    ((t.FindChild("TopNodeP")) as Transform).GetComponent<TextMesh>().text = "" + p;
+    t.FindChild("TopNodeTeam").GetComponent<TextMesh>().text = name;
+    t.FindChild("TopNodeA").GetComponent<TextMesh>().text = "" + a;
+    t.FindChild("TopNodeW").GetComponent<TextMesh>().text = "" + w;
+    t.FindChild("TopNodeD").GetComponent<TextMesh>().text = "" + d;
+    t.FindChild("TopNodeL").GetComponent<TextMesh>().text = "" + l;
+    t.FindChild("TopNodeGF").GetComponent<TextMesh>().text = "" + gf;
+    t.FindChild("TopNodeGA").GetComponent<TextMesh>().text = "" + ga;
+    t.FindChild("TopNodeP").GetComponent<TextMesh>().text = "" + p;
     Color c = new Color(1, 1, 1);
     if (id == Vars.ownCareerTID) c = new Color(1, 1, 0);
-    ((t.FindChild("TopNodeTeam")) as Transform).GetComponent<TextMesh>().color = c;
-    ((t.FindChild("TopNodeA")) as Transform).GetComponent<TextMesh>().color = c;
-    ((t.FindChild("TopNodeW")) as Transform).GetComponent<TextMesh>().color = c;
-    ((t.FindChild("TopNodeD")) as Transform).GetComponent<TextMesh>().color = c;
-    ((t.FindChild("TopNodeL")) as Transform).GetComponent<TextMesh>().color = c;
-    ((t.FindChild("TopNodeGF")) as Transform).GetComponent<TextMesh>().color = c;
-    ((t.FindChild("TopNodeGA")) as Transform).GetComponent<TextMesh>().color = c;
-    ((t.FindChild("TopNodeP")) as Transform).GetComponent<TextMesh>().color = c;
+    t.FindChild("TopNodeTeam").GetComponent<TextMesh>().color = c;
+    t.FindChild("TopNodeA").GetComponent<TextMesh>().color = c;
+    t.FindChild("TopNodeW").GetComponent<TextMesh>().color = c;
+    t.FindChild("TopNodeD").GetComponent<TextMesh>().color = c;
+    t.FindChild("TopNodeL").GetComponent<TextMesh>().color = c;
+    t.FindChild("TopNodeGF").GetComponent<TextMesh>().color = c;
+    t.FindChild("TopNodeGA").GetComponent<TextMesh>().color = c;
+    t.FindChild("TopNodeP").GetComponent<TextMesh>().color = c;
   }
   
   void ButtonBackSelectTeams()
