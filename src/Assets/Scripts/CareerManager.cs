@@ -689,7 +689,7 @@ public class CareerManager : MonoBehaviour {
 	} // end of CalculateAllResults method
 	
 	
-	private Result calculateResult(int _div, int tID1, int tID2) {
+	private Result calculateResult(int division, int tID1, int tID2) {
 		
 		Result result;
 		result.score1 = 0;
@@ -770,11 +770,11 @@ public class CareerManager : MonoBehaviour {
 			
 		}
 		
-		int _id1 = 0, _id2 = 0;
+		int _index1 = 0, _index2 = 0;
 		for(int i = 0; i < 8; i++) {
 			
-			if(div[_div, i].id == tID1) {
-				_id1 = i;
+			if(div[division, i].id == tID1) {
+				_index1 = i;
 				break;
 			}
 			
@@ -782,50 +782,50 @@ public class CareerManager : MonoBehaviour {
 		
 		for(int i = 0; i < 8; i++) {
 			
-			if(div[_div, i].id == tID2) {
-				_id2 = i;
+			if(div[division, i].id == tID2) {
+				_index2 = i;
 				break;
 			}
 			
 		} // end of for loop
 		
-		div[_div, _id1].a++;
-		div[_div, _id1].gf += result.score1;
-		div[_div, _id1].ga += result.score2;
+		div[division, _index1].a++;
+		div[division, _index1].gf += result.score1;
+		div[division, _index1].ga += result.score2;
 		
-		div[_div, _id2].a++;
-		div[_div, _id2].gf += result.score2;
-		div[_div, _id2].ga += result.score1;
+		div[division, _index2].a++;
+		div[division, _index2].gf += result.score2;
+		div[division, _index2].ga += result.score1;
 		
 		if(result.score1 > result.score2) {
 			
-			div[_div, _id1].w++;
+			div[division, _index1].w++;
 			
-			div[_div, _id2].l++;
+			div[division, _index2].l++;
 			
-			div[_div, _id1].p = div[_div, _id1].p + 3;
+			div[division, _index1].p = div[division, _index1].p + 3;
 			
 		}
 		
 		if(result.score1 < result.score2) {
 			
-			div[_div, _id2].w++;
+			div[division, _index2].w++;
 			
-			div[_div, _id1].l++;
+			div[division, _index1].l++;
 			
-			div[_div, _id2].p = div[_div, _id2].p + 3;
+			div[division, _index2].p = div[division, _index2].p + 3;
 			
 		}
 		
 		if(result.score1 == result.score2) {
 			
-			div[_div, _id1].d++;
+			div[division, _index1].d++;
 			
-			div[_div, _id2].d++;
+			div[division, _index2].d++;
 			
-			div[_div, _id1].p = div[_div, _id1].p + 1;
+			div[division, _index1].p = div[division, _index1].p + 1;
 			
-			div[_div, _id2].p = div[_div, _id2].p + 1;
+			div[division, _index2].p = div[division, _index2].p + 1;
 			
 		}
 		
