@@ -937,31 +937,31 @@ public class CareerManager : MonoBehaviour {
 	public void newSeason() {
 		
 		sortDivision(0);
-		int _id1 = _div[6].id;
-		int _id2 = _div[7].id;
+		int _relID1 = _div[6].id;
+		int _relID2 = _div[7].id;
 		
 		sortDivision(1);
-		int _jd1 = _div[0].id;
-		int _jd2 = _div[1].id;
+		int _proID1 = _div[0].id;
+		int _proID2 = _div[1].id;
 		
-		swap(_id1, _jd1, 1, 0);
-		swap(_id2, _jd2, 1, 0);
+		swap(_relID1, _proID1, 1, 0);
+		swap(_relID2, _proID2, 1, 0);
 		
-		_id1 = _div[6].id;
-		_id2 = _div[7].id;
+		_relID1 = _div[6].id;
+		_relID2 = _div[7].id;
 		sortDivision(2);
-		_jd1 = _div[0].id;
-		_jd2 = _div[1].id;
-		swap(_id1, _jd1, 2, 1);
-		swap(_id2, _jd2, 2, 1);
+		_proID1 = _div[0].id;
+		_proID2 = _div[1].id;
+		swap(_relID1, _proID1, 2, 1);
+		swap(_relID2, _proID2, 2, 1);
 		
-		_id1 = _div[6].id;
-		_id2 = _div[7].id;
+		_relID1 = _div[6].id;
+		_relID2 = _div[7].id;
 		sortDivision(3);
-		_jd1 = _div[0].id;
-		_jd2 = _div[1].id;
-		swap(_id1, _jd1, 3, 2);
-		swap(_id2, _jd2, 3, 2);
+		_proID1 = _div[0].id;
+		_proID2 = _div[1].id;
+		swap(_relID1, _proID1, 3, 2);
+		swap(_relID2, _proID2, 3, 2);
 		
 		for(int i = 0; i < 4; i++) {
 			for(int j = 0; j < 8; j++) {
@@ -1129,17 +1129,14 @@ public class CareerManager : MonoBehaviour {
 	/// <param name='proNewDiv'>New division for promoted team.</param>
 	private void swap(int relID, int proID, int relNewDiv, int proNewDiv) {
 		
-		int _id;
-		string _name;
-		
-		int _temp1 = 0;
-		int _temp2 = 0;
+		int _relIndex = 0;
+		int _proIndex = 0;
 		
 		for(int i = 0; i < 8; i++) {
 			
 			if (div[proNewDiv, i].id == relID) {
 				
-				_temp1 = i;
+				_relIndex = i;
 				break;
 				
 			}
@@ -1150,21 +1147,18 @@ public class CareerManager : MonoBehaviour {
 			
 			if (div[relNewDiv, i].id == proID) {
 				
-				_temp2 = i;
+				_proIndex = i;
 				break;
 				
 			}
 			
 		}
 		
-		_id = relID;
-		_name = nationData[relID].name;
+		div[proNewDiv,_relIndex].id = proID;
+		div[proNewDiv,_relIndex].name = nationData[proID].name;
 		
-		div[proNewDiv,_temp1].id = proID;
-		div[proNewDiv,_temp1].name = nationData[proID].name;
-		
-		div[relNewDiv,_temp2].id = _id;
-		div[relNewDiv,_temp2].name = _name;
+		div[relNewDiv,_proIndex].id = relID;
+		div[relNewDiv,_proIndex].name = nationData[relID].name;
 		
 	} // end of swap method
 	
