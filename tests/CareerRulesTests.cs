@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The rules the career jobs rest on, called on the CareerManager that the Menu level makes.
+// The career's rules, called on the CareerManager that the Menu level makes.
 public class CareerRulesTests {
 
 	static CareerManager NewCareer() {	// Austria's career, division 1 to 4 filled from the nations

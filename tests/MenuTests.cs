@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The menu jobs through the start's Menu level: buttons clicked by name, the screen read back.
+// The menus through the start's Menu level: buttons clicked by name, the screen read back.
 public class MenuTests {
 
 	[Fact]
